@@ -32,9 +32,7 @@ namespace SerializableTypeDemo
 			//Create a new Data
 			Data data = new Data();
 
-			// OpenOrCreate does not truncate, so a shorter output than an existing file leaves its
-			// old trailing bytes after the new SOAP XML.
-			using (FileStream stream = new FileStream("SoapData.txt", FileMode.OpenOrCreate, FileAccess.Write))
+			using (FileStream stream = new FileStream("SoapData.txt", FileMode.Create, FileAccess.Write))
 			{
 				//Serialize the Data
 				SoapFormatter formatter = new SoapFormatter();

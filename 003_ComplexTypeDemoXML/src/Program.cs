@@ -20,7 +20,7 @@ namespace ComplexTypeDemoXML
             daughter.Mother = mother;
             daughter.Father = father;
 
-            using (FileStream fileToWriteTo = new FileStream("daughter.xml", FileMode.OpenOrCreate, FileAccess.Write))
+            using (FileStream fileToWriteTo = new FileStream("daughter.xml", FileMode.Create, FileAccess.Write))
             {
                 XmlSerializer theSerializer = new XmlSerializer(typeof(Person));                
                 theSerializer.Serialize(fileToWriteTo, daughter);

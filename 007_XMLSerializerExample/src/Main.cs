@@ -46,9 +46,7 @@ namespace XMLSerializerExample
 		}
 		
 		public static void SerializeArrayListGeneric(){
-            // OpenOrCreate leaves old bytes past the new end, so a shorter list leaves trailing
-            // content in the file.
-            using (FileStream stream = new FileStream("array.xml", FileMode.OpenOrCreate)) {
+            using (FileStream stream = new FileStream("array.xml", FileMode.Create)) {
 				XmlSerializer s  = new XmlSerializer(typeof(List<Account>));
             	s.Serialize(stream, list);
                 stream.Close();
@@ -112,9 +110,8 @@ namespace XMLSerializerExample
 			
 			string dateTimeCreatedStr = reader.ReadElementString();
 			Debug.WriteLine(dateTimeCreatedStr);
-			// Reads back a UTC file time, so the loaded value is UTC even though the constructor
-			// stored local time.
-			_TimeCreated = DateTime.FromFileTimeUtc(long.Parse(dateTimeCreatedStr));
+			// Reads back the UTC file time as local time, as the constructor stored it.
+			_TimeCreated = DateTime.FromFileTime(long.Parse(dateTimeCreatedStr));
 		}
 		
 		public void WriteXml (XmlWriter writer)
