@@ -30,7 +30,7 @@ namespace Tests
         public void CustomDeserializationComputesCostFromCostPriceAndMarkup()
         {
             Assert.Contains("Custom deserialization" + Environment.NewLine +
-                "OrderId:77, OrderDate:" + date + ", Cost90:", StartWithOrders());
+                "OrderId:77, OrderDate:" + date + ", Cost:90", StartWithOrders());
         }
 
         [Fact]
@@ -39,7 +39,7 @@ namespace Tests
             Assert.Matches(@"Standard deserialization\s+" +
                 @"Unknown element\s+CostPrice 60\s+LineNumber \d+\s+LinePosition\d+\s+" +
                 @"Unknown element\s+Markup 50\s+LineNumber \d+\s+LinePosition\d+\s+" +
-                "OrderId:77, OrderDate:" + Regex.Escape(date) + ", Cost0", StartWithOrders());
+                "OrderId:77, OrderDate:" + Regex.Escape(date) + ", Cost:0", StartWithOrders());
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace XMLDeserializationDemo
 
         public override string ToString()
         {
-            string str = string.Format("OrderId:{0}, OrderDate:{1}, Cost{2}",
+            string str = string.Format("OrderId:{0}, OrderDate:{1}, Cost:{2}",
                 OrderId,
                 OrderDate.ToString("d"),
                 Cost.ToString());
