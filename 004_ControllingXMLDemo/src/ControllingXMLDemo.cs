@@ -37,7 +37,7 @@ namespace ControllingXMLDemo
     public class Child : Person // a Child IS-A Person
     {
       [XmlElement(ElementName = "LeavingSchool")]
-      public int yearsUntilLeavingSchool;
+      public int YearsUntilLeavingSchool;
     }
 
     class Program
@@ -64,7 +64,7 @@ namespace ControllingXMLDemo
                 Id = 3,
                 Mother = diana,
                 Father = john,
-                yearsUntilLeavingSchool = 5
+                YearsUntilLeavingSchool = 5
             };
 
               using (FileStream stream = new FileStream("daughter.xml", FileMode.Create, FileAccess.Write))
