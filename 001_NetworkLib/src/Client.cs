@@ -10,8 +10,7 @@ namespace NetworkLib
             // Port.
             TcpClient c = new TcpClient(NetworkData.ComputerName, NetworkData.Port);
 
-            NetworkStream s = c.GetStream();
-            return s;
+            return c.GetStream();
         }
 
     }

@@ -18,8 +18,7 @@ namespace NetworkLib
 
             // Blocks until a client connects and handles only that one connection per call.
             Socket s = tcpListener.AcceptSocket();
-            NetworkStream stream = new NetworkStream(s);
-            return stream;
+            return new NetworkStream(s);
         }
 
     }

@@ -56,12 +56,10 @@ namespace XMLDeserializationDemo
 
         public override string ToString()
         {
-            string str = string.Format("OrderId:{0}, OrderDate:{1}, Cost:{2}",
+            return string.Format("OrderId:{0}, OrderDate:{1}, Cost:{2}",
                 OrderId,
                 OrderDate.ToString("d"),
                 Cost.ToString());
-
-            return str;
         }
     }
 }
